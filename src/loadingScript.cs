@@ -32,7 +32,7 @@ public class loadingScript : MonoBehaviour {
 
 	public void loadWithBar(string sceneName){
 		loadScene = true;
-		StartCoroutine (LoadNewScene (LoadingSceneName));
+		StartCoroutine (LoadNewScene (sceneName));
 	}
 
 	//asynchrone Methode zum Nachladen einer neuen Scene
