@@ -8,7 +8,7 @@ using UnityEngine.Purchasing;
 
 public class Purchaser : MonoBehaviour, IStoreListener
 {
-    public const string permanentHearts = "permanent_hearts";
+    const string permanentHearts = "permanent_hearts";
 
     public static Purchaser Instance
     {
