@@ -177,6 +177,7 @@ public class player : MonoBehaviour {
 			}
 
 			saveData();
+			save.addCollectedCoinsToCoins();
 			save.checkForQuest(save.getLastLevel());
 			save.loadSceneWithBar("levelCompleted");
 

@@ -223,6 +223,7 @@ public class LevelTests : GameTest
     [Fact]
     public void winzoneBanksTheCoinsChecksTheQuestsAndLoadsLevelCompleted()
     {
+        save.setPlayerCoins(1000);
         frames(1);
         Host.Collide(tank.gameObject, solid("note", "geldschein"));
         Host.Collide(tank.gameObject, solid("note", "geldschein"));
@@ -230,7 +231,7 @@ public class LevelTests : GameTest
         Host.Collide(tank.gameObject, solid("coin", "coin"));
         frames(3);
         Host.Collide(tank.gameObject, solid("winzone", "winzone"));
-        Assert.Equal((160, 5, 2), (save.getPlayerCollectedCoins(), save.getPlayerHearts(), save.getLastLevel()));
+        Assert.Equal((160, 1160, 5, 2), (save.getPlayerCollectedCoins(), save.getPlayerCoins(), save.getPlayerHearts(), save.getLastLevel()));
         Assert.True(save.getQuest4Completed() && save.getQuest5Completed() && !save.getQuest6Completed());
         Assert.Equal(("loadingBar", "levelCompleted"), (scene, save.getNextSceneToLoad()));
     }
