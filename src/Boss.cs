@@ -1,7 +1,8 @@
 /*
  * Runs a boss's health bar and fire timer. While hp is above zero, Update advances a frame
  * counter, refreshes the bar through check, and every shootSpeed frames calls shoot, which steps
- * the attack mode. Projectile collisions destroy the projectile and subtract one hp.
+ * the attack mode. Projectile collisions destroy the projectile and subtract one hp; the hit that
+ * takes the last one runs check, which shows the empty bar and explodes the boss.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -122,5 +123,9 @@ public class Boss : MonoBehaviour
     public void getDamage() // zieht den Schaden vom Boss ab
     {
         hp--;
+        if (hp == 0)
+        {
+            check(); // Update stops at 0 hp, so the last hit empties the bar and explodes the boss here
+        }
     }
 }

@@ -324,28 +324,34 @@ public class savepoint : MonoBehaviour {
         string path = Application.persistentDataPath+"/savegame01.txt";
 
         StreamReader reader = new StreamReader(path);
-        playerName = reader.ReadLine();
-        playerCoins = Int32.Parse(reader.ReadLine());
-        playerRubys = Int32.Parse(reader.ReadLine());
-        playerLevel=Int32.Parse(reader.ReadLine());
-		reader.Close ();
-        // PLAYERDATA END.
+        try
+        {
+            playerName = reader.ReadLine();
+            playerCoins = Int32.Parse(reader.ReadLine());
+            playerRubys = Int32.Parse(reader.ReadLine());
+            playerLevel=Int32.Parse(reader.ReadLine());
+            reader.Close ();
+            // PLAYERDATA END.
 
-        // HIGHSCORES.
-        reader = new StreamReader(Application.persistentDataPath+"/highscores.txt");
-        highscore_1 = Int32.Parse(reader.ReadLine());
-		highscore_2 = Int32.Parse(reader.ReadLine());
-		highscore_3 = Int32.Parse(reader.ReadLine());
-		highscore_4 = Int32.Parse(reader.ReadLine());
-		highscore_5 = Int32.Parse(reader.ReadLine());
-		highscore_6 = Int32.Parse(reader.ReadLine());
-		highscore_7 = Int32.Parse(reader.ReadLine());
-		highscore_8 = Int32.Parse(reader.ReadLine());
-		highscore_9 = Int32.Parse(reader.ReadLine());
-		highscore_10 = Int32.Parse(reader.ReadLine());
-		highscore_11 = Int32.Parse(reader.ReadLine());
-        highscore_12 = Int32.Parse(reader.ReadLine());
-        reader.Close ();
+            // HIGHSCORES.
+            reader = new StreamReader(Application.persistentDataPath+"/highscores.txt");
+            highscore_1 = Int32.Parse(reader.ReadLine());
+            highscore_2 = Int32.Parse(reader.ReadLine());
+            highscore_3 = Int32.Parse(reader.ReadLine());
+            highscore_4 = Int32.Parse(reader.ReadLine());
+            highscore_5 = Int32.Parse(reader.ReadLine());
+            highscore_6 = Int32.Parse(reader.ReadLine());
+            highscore_7 = Int32.Parse(reader.ReadLine());
+            highscore_8 = Int32.Parse(reader.ReadLine());
+            highscore_9 = Int32.Parse(reader.ReadLine());
+            highscore_10 = Int32.Parse(reader.ReadLine());
+            highscore_11 = Int32.Parse(reader.ReadLine());
+            highscore_12 = Int32.Parse(reader.ReadLine());
+        }
+        finally
+        {
+            reader.Close (); // also when a line does not parse, so that no file stays open
+        }
         // HIGHSCORES END.
 
         // UPGRADES.

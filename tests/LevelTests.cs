@@ -249,5 +249,8 @@ public class LevelTests : GameTest
         Assert.Equal(0.75f, boss.energy.value);
         int[] modes = Enumerable.Range(0, 4).Select(_ => { frames(3); return (int)field(boss, "currentShootModi"); }).ToArray();
         Assert.Equal(new[] { 2, 3, 1, 2 }, modes);
+        for (int i = 0; i < 3; i++) Host.Collide(boss.gameObject, solid("shot", "geschoss"));
+        frames(1);
+        Assert.Equal(0f, boss.energy.value);
     }
 }
