@@ -39,7 +39,7 @@ public class player : MonoBehaviour {
 		speed = 0.085f;
 		coins = 0;
 
-		hp = 5;
+		hp = hp_max;
 
 
 		checkForUpgrades();
@@ -71,7 +71,7 @@ public class player : MonoBehaviour {
 			if(geschossTimer <= 0){
 				geschossTimer = 60;	
 				Debug.Log("Geschoss Instantiate");
-				GameObject clone = (GameObject) Instantiate(Resources.Load("geschoss"));
+				Instantiate(Resources.Load("geschoss"));
 			}
 		}
 
@@ -271,8 +271,7 @@ public class player : MonoBehaviour {
 	}
 
 	void setHerz(string text, int value, bool b){
-		string temp = text + " (" + value + ")";
-		GameObject.Find(temp).GetComponent<Renderer>().enabled = b;
+		GameObject.Find(text + " (" + value + ")").GetComponent<Renderer>().enabled = b;
 	}
 
 	void changeEnergie(int value){
