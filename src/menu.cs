@@ -54,31 +54,31 @@ public class menu : MonoBehaviour
     public void loadRetry()
     {
         savepoint save = (savepoint)FindObjectOfType(typeof(savepoint));
-        string num = string.Empty;
+        string leadingZero = string.Empty;
         // The zero pads one-digit levels: level 7 gives "level07", and level 12 gives "level12".
         if (save.getLastLevel() < 10)
-            num = "0";
-        save.loadSceneWithBar("level" + num + save.getLastLevel());
+            leadingZero = "0";
+        save.loadSceneWithBar("level" + leadingZero + save.getLastLevel());
     }
 
     public void loadNextLevel()
     {
 
         savepoint save = (savepoint)FindObjectOfType(typeof(savepoint));
-        string num = string.Empty;
+        string leadingZero = string.Empty;
         if (save.getPlayerLevel() < 10)
-            num = "0";
-        SceneManager.LoadScene("level" + num + save.getPlayerLevel());
+            leadingZero = "0";
+        SceneManager.LoadScene("level" + leadingZero + save.getPlayerLevel());
 
     }
 
     public void loadLastPlayedLevel()
     {
         savepoint save = (savepoint)FindObjectOfType(typeof(savepoint));
-        string num = string.Empty;
+        string leadingZero = string.Empty;
         if (save.getLastLevel() < 10)
-            num = "0";
-        SceneManager.LoadScene("level" + num + save.getLastLevel());
+            leadingZero = "0";
+        SceneManager.LoadScene("level" + leadingZero + save.getLastLevel());
     }
 
     public void endgame()
