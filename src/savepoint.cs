@@ -545,7 +545,7 @@ public class savepoint : MonoBehaviour {
         }
     }
 
-    //function called in pendingQuest.cs to set quest received. -> means the player alreday got his reward.
+    //function called in questChecker.cs to set quest received. -> means the player alreday got his reward.
     public void receiveQuestReward(int questNumber, int starValue)
     {
         if(questNumber == 1)
